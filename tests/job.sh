@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds the program and runs it under Mono against a throw-away registry in a temporary HOME.
 set -e
-dotnet build src/F10_FocusDDE -nologo -v q >/dev/null
+dotnet build src/F10_FocusDDE -nologo -v q
 exe="mono $PWD/src/F10_FocusDDE/bin/Debug/net48/F10_FocusDDE.exe"
 export HOME=$(mktemp -d)
 p=0 f=0

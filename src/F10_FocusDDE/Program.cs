@@ -18,7 +18,7 @@ namespace FocusFixIt
                 {
                     if (Clave.EndsWith(".0"))
                     {
-                        RegistryKey OfficeVersion = StarterKey.OpenSubKey(KeyName + "\\" + Clave + "\\Excel\\Options", Boolean.Parse("True"));
+                        RegistryKey OfficeVersion = StarterKey.OpenSubKey(KeyName + "\\" + Clave + "\\Excel\\Options", true);
                         if (OfficeVersion != null)
                         {
                             OfficeVersion.SetValue("Options", valor);
